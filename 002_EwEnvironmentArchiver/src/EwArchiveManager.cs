@@ -352,7 +352,7 @@ namespace EwEnvironmentArchiver
                         ewApplicationX = ewInteropFactoryX.getEwApplication(appCode, out eResult);
                     }
                 }
-                catch (COMException)
+                catch (Exception e) when (e is COMException || e is NotImplementedException)
                 {
                 }
             }
@@ -623,7 +623,10 @@ namespace EwEnvironmentArchiver
                 // This opens the log with whatever program the shell associates with ".log".
                 System.Diagnostics.Process newEwProcess = new System.Diagnostics.Process();
                 newEwProcess.StartInfo.FileName = strFilePath;
-                newEwProcess.Start();
+                // Without a program associated with ".log" (always so under mono) the log stays
+                // unopened, and the run still completes.
+                try { newEwProcess.Start(); }
+                catch (System.ComponentModel.Win32Exception) { }
             }
         }
     }

@@ -99,7 +99,7 @@ namespace EwEnvironmentArchiver
         /// <param name="strProgressText">The text of progress which will be displayed</param>
         /// <param name="textColor">The color of progress text which will be displayed</param>
         /// <param name="bSnake">defines if progress bar should be filled</param>
-        public void setProgress(string strProgressText, bool bSnake, Color textColor)
+        public void setProgress(string strProgressText, bool bSnake = false, Color textColor = default)
         {
             labelProgress.Text = strProgressText;
             labelProgress.Refresh();
