@@ -17,21 +17,10 @@ namespace EwEnvironmentArchiver.Tests
     public class ArchiverJobTests : IDisposable
     {
         private readonly ArchiverUi ui = new ArchiverUi();
-        private readonly EwRegistryOptions options = new EwRegistryOptions();
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "archiver-tests-" + Guid.NewGuid().ToString("N"));
+        private EwRegistryOptions options => ui.Options;
+        private string folder => ui.Folder;
 
-        public ArchiverJobTests()
-        {
-            Directory.CreateDirectory(folder);
-        }
-
-        public void Dispose()
-        {
-            ui.Dispose();
-            Directory.Delete(folder, true);
-        }
-
-        private static string StoredValue(string name) => (string)Registry.CurrentUser.OpenSubKey(ArchiverUi.Key).GetValue(name);
+        public void Dispose() => ui.Dispose();
 
         private void StoreUserAndFolder()
         {
@@ -100,7 +89,7 @@ namespace EwEnvironmentArchiver.Tests
             string report = File.ReadAllText(Assert.Single(Directory.GetFiles(folder, "report_*.log")));
             Assert.Contains("_ArchiveModeAllProjects.tewzip", report);
             Assert.InRange(options.getValue_LastArchiveDate(), DateTime.Now.AddMinutes(-2), DateTime.Now);
-            Assert.Equal("1", StoredValue("OptionSelected"));
+            Assert.Equal("1", ArchiverUi.StoredValue("OptionSelected"));
         }
 
         [Fact]
@@ -126,17 +115,17 @@ namespace EwEnvironmentArchiver.Tests
             Assert.False(ui.On(() => excludeProjects.Enabled));
 
             ui.On(() => ui.Control<RadioButton>("radioButtonModifiedSince").Checked = true);
-            Assert.Equal("4", StoredValue("OptionSelected"));
+            Assert.Equal("4", ArchiverUi.StoredValue("OptionSelected"));
             Assert.True(ui.On(() => excludeProjects.Enabled));
 
             ui.On(() => excludeProjects.Checked = true);
-            Assert.Equal("True", StoredValue("ExcludeProject"));
+            Assert.Equal("True", ArchiverUi.StoredValue("ExcludeProject"));
             Assert.False(ui.On(() => allProjects.Enabled));
 
             ui.On(() => excludeProjects.Checked = false);
             ui.On(() => ui.Control<CheckBox>("checkBoxOpenLogAfter").Checked = false);
-            Assert.Equal("False", StoredValue("ExcludeProject"));
-            Assert.Equal("0", StoredValue("OpenLogAfter"));
+            Assert.Equal("False", ArchiverUi.StoredValue("ExcludeProject"));
+            Assert.Equal("0", ArchiverUi.StoredValue("OpenLogAfter"));
             Assert.True(ui.On(() => allProjects.Enabled));
         }
 
@@ -159,8 +148,8 @@ namespace EwEnvironmentArchiver.Tests
             ArchiverUi.WaitFor(() => !login.Visible);
             Assert.Equal("bob", options.getValue_UserLogin());
             Assert.Equal("pa55", options.getValue_UserPassword());
-            Assert.DoesNotContain("bob", StoredValue("key1"));
-            Assert.DoesNotContain("pa55", StoredValue("key2"));
+            Assert.DoesNotContain("bob", ArchiverUi.StoredValue("key1"));
+            Assert.DoesNotContain("pa55", ArchiverUi.StoredValue("key2"));
         }
 
         [Fact]
@@ -186,7 +175,7 @@ namespace EwEnvironmentArchiver.Tests
             ui.Handle("buttonAppSelect_Click");
             ArchiverUi.AcceptCommonDialog();
 
-            Assert.EndsWith("FenvoLin.Host.exe", StoredValue("ExeFilePath"));
+            Assert.EndsWith("FenvoLin.Host.exe", ArchiverUi.StoredValue("ExeFilePath"));
         }
 
         [Fact]
@@ -198,7 +187,7 @@ namespace EwEnvironmentArchiver.Tests
             ui.Click("buttonSelectOutputFolder");
             ArchiverUi.AcceptCommonDialog();
 
-            Assert.Equal(folder, StoredValue("ArchivePath"));
+            Assert.Equal(folder, ArchiverUi.StoredValue("ArchivePath"));
         }
 
         [Fact]

@@ -15,26 +15,15 @@ namespace EwEnvironmentArchiver.Tests
     public class ArchiverRuleTests : IDisposable
     {
         private readonly ArchiverUi ui = new ArchiverUi();
-        private readonly EwRegistryOptions options = new EwRegistryOptions();
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "archiver-rules-" + Guid.NewGuid().ToString("N"));
+        private EwRegistryOptions options => ui.Options;
+        private string folder => ui.Folder;
 
-        public ArchiverRuleTests()
-        {
-            Directory.CreateDirectory(folder);
-        }
-
-        public void Dispose()
-        {
-            ui.Dispose();
-            Directory.Delete(folder, true);
-        }
+        public void Dispose() => ui.Dispose();
 
         private static void StoreRaw(string name, string value)
         {
             using (var key = Registry.CurrentUser.CreateSubKey(ArchiverUi.Key)) key.SetValue(name, value);
         }
-
-        private static string StoredValue(string name) => (string)Registry.CurrentUser.OpenSubKey(ArchiverUi.Key).GetValue(name);
 
         [Fact]
         public void UnsetOptionsFallBackToTheirDefaults()
@@ -67,9 +56,9 @@ namespace EwEnvironmentArchiver.Tests
             options.setValue_CloseExeAfter(true);
             options.setValue_OpenLogAfter(false);
 
-            Assert.Equal("True", StoredValue("ExcludeProject"));
-            Assert.Equal("1", StoredValue("CloseExeAfter"));
-            Assert.Equal("0", StoredValue("OpenLogAfter"));
+            Assert.Equal("True", ArchiverUi.StoredValue("ExcludeProject"));
+            Assert.Equal("1", ArchiverUi.StoredValue("CloseExeAfter"));
+            Assert.Equal("0", ArchiverUi.StoredValue("OpenLogAfter"));
             Assert.True(options.getValue_OptionExcludeProject());
             Assert.True(options.getValue_CloseExeAfter());
             Assert.False(options.getValue_OpenLogAfter());
@@ -80,7 +69,7 @@ namespace EwEnvironmentArchiver.Tests
         {
             options.setValue_LastArchiveDate();
 
-            Assert.Matches(@"^\d{2}/\d{2}/\d{4} \d{1,2}:\d{2}:\d{2}$", StoredValue("LastArchiveDate"));
+            Assert.Matches(@"^\d{2}/\d{2}/\d{4} \d{1,2}:\d{2}:\d{2}$", ArchiverUi.StoredValue("LastArchiveDate"));
             Assert.InRange(options.getValue_LastArchiveDate(), DateTime.Now.AddMinutes(-1), DateTime.Now);
             StoreRaw("LastArchiveDate", "2024-05-01 10:00");
             Assert.Equal(new DateTime(0), options.getValue_LastArchiveDate());

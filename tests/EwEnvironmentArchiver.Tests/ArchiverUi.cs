@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -41,11 +42,16 @@ namespace EwEnvironmentArchiver.Tests
                     saved[root] = key.GetValueNames().ToDictionary(n => n, n => key.GetValue(n));
                     foreach (var name in key.GetValueNames()) key.DeleteValue(name);
                 }
+            Directory.CreateDirectory(Folder);
         }
 
         public EwEnvironmentArchiverDlg Dlg => Program.mEnvironmentArchiverDlg;
         public EwArchiveManager Manager => Field<EwArchiveManager>(Dlg, "mEwArchiveManager");
-        public EwRegistryOptions Options => Manager.mEwRegistryOptions;
+        public readonly EwRegistryOptions Options = new EwRegistryOptions();
+        /// <summary>An empty output folder of the test's own, removed afterwards.</summary>
+        public readonly string Folder = Path.Combine(Path.GetTempPath(), "archiver-tests-" + Guid.NewGuid().ToString("N"));
+
+        public static string StoredValue(string name) => (string)Registry.CurrentUser.OpenSubKey(Key).GetValue(name);
 
         public static T Field<T>(object owner, string name) =>
             (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
@@ -152,6 +158,7 @@ namespace EwEnvironmentArchiver.Tests
                     foreach (var name in key.GetValueNames()) key.DeleteValue(name);
                     foreach (var value in hive.Value) key.SetValue(value.Key, value.Value);
                 }
+            Directory.Delete(Folder, true);
         }
     }
 }
