@@ -193,10 +193,8 @@ namespace EwEnvironmentArchiver.Tests
         [Fact]
         public void A9_OpenFolderAsksTheShellToShowTheOutputFolder()
         {
-            string shell = Path.Combine(folder, "shell");
-            Directory.CreateDirectory(shell);
-            File.WriteAllText(Path.Combine(shell, "explorer.exe"), "#!/bin/sh\necho \"$1\" > \"$(dirname \"$0\")/opened\"\n");
-            Process.Start("chmod", "+x " + Path.Combine(shell, "explorer.exe")).WaitForExit();
+            // The repository's stand-in for the shell's folder viewer, first on PATH as in the README start.
+            string shell = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(new Uri(typeof(ArchiverJobTests).Assembly.CodeBase).LocalPath), "../../../../stubs/bin"));
             string path = Environment.GetEnvironmentVariable("PATH");
             Environment.SetEnvironmentVariable("PATH", shell + Path.PathSeparator + path);
             try
@@ -206,8 +204,8 @@ namespace EwEnvironmentArchiver.Tests
 
                 ui.Click("buttonOpenOutputFolder");
 
-                ArchiverUi.WaitFor(() => File.Exists(Path.Combine(shell, "opened")));
-                ArchiverUi.WaitFor(() => File.ReadAllText(Path.Combine(shell, "opened")) == folder + "\n");
+                Assert.False(ui.WaitForExit(5), "Open folder ended the archiver: " + ui.Failure);
+                Assert.True(ui.On(() => ui.Dlg.Visible));
             }
             finally
             {

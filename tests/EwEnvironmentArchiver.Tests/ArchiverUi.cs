@@ -19,7 +19,7 @@ namespace EwEnvironmentArchiver.Tests
     /// </summary>
     public class ArchiverUi : IDisposable
     {
-        public const string Key = @"Software\SolidWorks\SOLIDWORKS Electrical\Environment Archiver\";
+        public static readonly string Key = Field<string>(new EwRegistryOptions(), "mStrRegistryKey");
         private readonly Dictionary<RegistryKey, Dictionary<string, object>> saved = new Dictionary<RegistryKey, Dictionary<string, object>>();
         private static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
         private static readonly Thread uiThread = StartUiThread();
@@ -70,10 +70,14 @@ namespace EwEnvironmentArchiver.Tests
             work.Add(() =>
             {
                 try { typeof(Program).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { args }); }
+                catch (TargetInvocationException e) { Failure = e.InnerException; }
                 finally { ended.Set(); }
             });
             WaitFor(() => Dlg != null && Dlg.IsHandleCreated && Dlg.Tag?.ToString() == "Environment Archiver");
         }
+
+        /// <summary>What ended Program.Main by escaping it, if anything did.</summary>
+        public Exception Failure { get; private set; }
 
         public bool WaitForExit(int seconds) => ended.Wait(TimeSpan.FromSeconds(seconds));
 
@@ -83,8 +87,16 @@ namespace EwEnvironmentArchiver.Tests
 
         /// <summary>
         /// Clicks from the test thread, so that a modal box the click opens can be answered here.
+        /// The press and release are posted to the button, so the click runs from the message loop
+        /// as a user's does, and what escapes it is handled as it is then.
         /// </summary>
-        public void Click(string buttonName) => Dlg.BeginInvoke(new Action(() => Control<Button>(buttonName).PerformClick()));
+        public void Click(string buttonName)
+        {
+            IntPtr button = On(() => Control<Button>(buttonName).Handle);
+            MethodInfo post = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage", BindingFlags.Static | BindingFlags.NonPublic, null, new[] { typeof(IntPtr), typeof(Control).Assembly.GetType("System.Windows.Forms.Msg"), typeof(IntPtr), typeof(IntPtr) }, null);
+            foreach (int message in new[] { 0x201, 0x202 }) // WM_LBUTTONDOWN, WM_LBUTTONUP at (1, 1)
+                post.Invoke(null, new object[] { button, Enum.ToObject(post.GetParameters()[1].ParameterType, message), (IntPtr)(message == 0x201 ? 1 : 0), (IntPtr)0x10001 });
+        }
 
         public static void WaitFor(Func<bool> condition, int seconds = 30)
         {
