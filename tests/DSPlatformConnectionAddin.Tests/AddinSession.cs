@@ -35,14 +35,9 @@ namespace DSPlatformConnectionAddin.Tests
 
         public AddinSession(string tenant = "R1234", string passportHost = "127.0.0.1", bool delegated = false)
         {
-            Platform = NewPlatform(tenant, passportHost, delegated);
+            Platform = new Server { Port = FreePort(), Tenant = tenant, PassportHost = passportHost, DelegatedAuthentication = delegated, Quiet = true }.Start();
             Platform.AcceptedTickets["TGT-1"] = "alice";
             foreach (string variable in variables) Environment.SetEnvironmentVariable(variable, null);
-        }
-
-        private static Server NewPlatform(string tenant, string passportHost, bool delegated)
-        {
-            return new Server { Port = FreePort(), Tenant = tenant, PassportHost = passportHost, DelegatedAuthentication = delegated, Quiet = true }.Start();
         }
 
         private static int FreePort()

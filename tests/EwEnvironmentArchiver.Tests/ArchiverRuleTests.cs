@@ -20,10 +20,7 @@ namespace EwEnvironmentArchiver.Tests
 
         public void Dispose() => ui.Dispose();
 
-        private static void StoreRaw(string name, string value)
-        {
-            using (var key = Registry.CurrentUser.CreateSubKey(ArchiverUi.Key)) key.SetValue(name, value);
-        }
+        private static void StoreRaw(string name, string value) => EwCsUtility.EwUtilsRegistry.setValue(Registry.CurrentUser, ArchiverUi.Key, name, value);
 
         [Fact]
         public void UnsetOptionsFallBackToTheirDefaults()
