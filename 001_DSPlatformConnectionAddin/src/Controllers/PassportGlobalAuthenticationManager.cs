@@ -324,13 +324,14 @@ namespace DSPlatformConnectionAddin.Controllers
         /// </summary>
         private async Task KeepAlivePassportClient(TimeSpan interval, PassportApiClient client, bool isPublicCloudClient)
         {
-            // Runs for the life of the manager. The client checked is the one passed in at start;
-            // resetting the field does not replace this copy.
-            while (true)
+            // Runs for the life of the manager. Each round checks the client the manager holds
+            // then, so a client replaced by a reconnect is not checked again.
+            while (!disposedValue)
             {
                 // Waits before the first check, because the client was verified just before the
                 // loop started.
                 await Task.Delay(interval);
+                client = isPublicCloudClient ? prodCloudPassportApiClient : passportApiClient;
 
                 // Skip the query if client is null
                 if (client == null)
@@ -354,7 +355,9 @@ namespace DSPlatformConnectionAddin.Controllers
         private bool ForceCheckPassportConnection(ref PassportApiClient client, bool isPublicCloudClient = false)
         {
             // A null client gives a null response. It is treated as disconnected and resets the
-            // field chosen by the flag.
+            // field chosen by the flag, unless the disconnection event raised by this request has
+            // already replaced that field's client by a newly connected one.
+            PassportApiClient heldClient = isPublicCloudClient ? prodCloudPassportApiClient : passportApiClient;
             var response = client?.GetTransientToken();
             if (response?.FormattedPlatformResponse == null 
                 || response.IsDisconnected() == true 
@@ -363,7 +366,8 @@ namespace DSPlatformConnectionAddin.Controllers
             {
                 AddinContainer.Get<Logger>().Debug($"Passport client disconnected from platform. isPublicCloudClient={isPublicCloudClient}");
                 // The reset acts on the manager's field for this flag, not on the ref argument.
-                ResetPassportClient(isPublicCloudClient);
+                if (heldClient == (isPublicCloudClient ? prodCloudPassportApiClient : passportApiClient))
+                    ResetPassportClient(isPublicCloudClient);
                 return false;
             }
 
