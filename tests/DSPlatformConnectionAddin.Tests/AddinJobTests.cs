@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using DSPlatformClient.Controllers;
@@ -67,16 +66,14 @@ namespace DSPlatformConnectionAddin.Tests
             using (var session = new AddinSession())
             {
                 Assert.True(session.Connect());
-                typeof(PassportGlobalAuthenticationManager).GetField("keepAliveWaitingDuration", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(session.Manager, TimeSpan.FromMilliseconds(200));
-                session.SignedInByEnvironment();
+                session.KeepAliveEvery(200).SignedInByEnvironment();
 
                 PassportApiClient client = session.Manager.GetPassportApiClient();
 
                 Assert.NotNull(client);
                 Assert.Same(client, session.Manager.GetPassportApiClient());
                 Assert.Equal("alice", client.GetCurrentUserInformations().FormattedPlatformResponse.Fields.Username);
-                SpinWait.SpinUntil(() => session.Requests("/passport/api/transientToken") >= 4, 10000);
-                Assert.True(session.Requests("/passport/api/transientToken") >= 4);
+                Assert.True(AddinSession.PumpUntil(() => session.Requests("/passport/api/transientToken") >= 4, 10000));
             }
         }
 
@@ -146,9 +143,10 @@ namespace DSPlatformConnectionAddin.Tests
         [Fact]
         public void P8_ARejectedTicketResetsTheClientAndReconnects()
         {
-            using (var session = new AddinSession().SignedInByEnvironment())
+            using (var session = new AddinSession())
             {
                 Assert.True(session.Connect());
+                session.KeepAliveEvery(200).SignedInByEnvironment();
                 PassportApiClient rejected = session.Manager.GetPassportApiClient();
                 // The launcher hands a new ticket, and the platform revokes the old one.
                 session.Platform.AcceptedTickets["TGT-2"] = "alice";
@@ -161,6 +159,20 @@ namespace DSPlatformConnectionAddin.Tests
                 Assert.NotSame(rejected, reconnected);
                 Assert.True(session.Manager.IsConnected);
                 Assert.Equal("alice", reconnected.GetCurrentUserInformations().FormattedPlatformResponse.Fields.Username);
+
+                // Then the keep-alive finds its ticket revoked: the client it reconnects is kept,
+                // and one keep-alive loop goes on checking it.
+                session.Platform.AcceptedTickets["TGT-3"] = "alice";
+                session.SignedInByEnvironment("TGT-3");
+                int checks = session.Requests("/passport/api/transientToken");
+                session.Platform.Revoke("TGT-2");
+                Assert.True(AddinSession.PumpUntil(() => session.Requests("/passport/api/transientToken") >= checks + 3, 5000));
+                Assert.True(session.Manager.IsConnected);
+                PassportApiClient kept = session.Manager.GetPassportApiClient();
+                checks = session.Requests("/passport/api/transientToken");
+                AddinSession.PumpUntil(() => false, 1000);
+                Assert.Same(kept, session.Manager.GetPassportApiClient());
+                Assert.InRange(session.Requests("/passport/api/transientToken") - checks, 1, 6);
             }
         }
 

@@ -65,6 +65,30 @@ namespace DSPlatformConnectionAddin.Tests
         }
 
         /// <summary>
+        /// The manager's keep-alive interval, for the loop that its next sign-in starts.
+        /// </summary>
+        public AddinSession KeepAliveEvery(int milliseconds)
+        {
+            typeof(PassportGlobalAuthenticationManager).GetField("keepAliveWaitingDuration", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(Manager, TimeSpan.FromMilliseconds(milliseconds));
+            return this;
+        }
+
+        /// <summary>
+        /// Runs the host's message loop on this thread, which connected the add-in, until the
+        /// condition holds or the time is up: the keep-alive loop resumes through it, as in the host.
+        /// </summary>
+        public static bool PumpUntil(Func<bool> condition, int milliseconds)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (!condition() && DateTime.Now < end)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            return condition();
+        }
+
+        /// <summary>
         /// The host loads the add-in.
         /// </summary>
         public bool Connect()

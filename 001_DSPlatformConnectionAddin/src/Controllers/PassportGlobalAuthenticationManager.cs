@@ -115,9 +115,9 @@ namespace DSPlatformConnectionAddin.Controllers
             passportApiClient.OnPlatformDisconnectionOccurred += AbstractWebServiceClient_OnPlatformDisconnectionOccurred;
             IsConnected = true;
 
-            // Starts a keep-alive loop only when none is tracked as running, so repeated calls do
-            // not stack loops for the same client.
-            if (keepAliveTaskPassportApiClient == null || keepAliveTaskPassportApiClient.Status != TaskStatus.Running)
+            // Starts a keep-alive loop only when none is still going (an awaiting loop never reports
+            // Running), so reconnects do not stack loops: the one loop checks the new client.
+            if (keepAliveTaskPassportApiClient == null || keepAliveTaskPassportApiClient.IsCompleted)
             {
                 keepAliveTaskPassportApiClient = KeepAlivePassportClient(keepAliveWaitingDuration, passportApiClient, false);
                 keepAliveTaskPassportApiClient.ConfigureAwait(false);
@@ -203,7 +203,7 @@ namespace DSPlatformConnectionAddin.Controllers
             prodCloudPassportApiClient.OnPlatformDisconnectionOccurred += AbstractWebServiceClient_OnPlatformDisconnectionOccurredProdCloud;
             IsPublicCloudConnected = true;
 
-            if (keepAliveTaskEcpPassportApiClient == null || keepAliveTaskEcpPassportApiClient.Status != TaskStatus.Running)
+            if (keepAliveTaskEcpPassportApiClient == null || keepAliveTaskEcpPassportApiClient.IsCompleted)
             {
                 keepAliveTaskEcpPassportApiClient = KeepAlivePassportClient(keepAliveWaitingDuration, prodCloudPassportApiClient, true);
                 keepAliveTaskEcpPassportApiClient.ConfigureAwait(false);
