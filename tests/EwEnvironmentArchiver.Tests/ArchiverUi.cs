@@ -59,9 +59,10 @@ namespace EwEnvironmentArchiver.Tests
         public T Control<T>(string name) where T : Control => Field<T>(Dlg, name);
 
         /// <summary>
-        /// Starts Program.Main with these arguments; returns once the dialog is loaded. Every run
-        /// uses the same UI thread: mono posts an Application.Exit made on another thread to the
-        /// thread that first used Windows Forms.
+        /// Starts Program.Main with these arguments; returns once the dialog is loaded and painted
+        /// (a click posted before its window shows is lost). Every run uses the same UI thread:
+        /// mono posts an Application.Exit made on another thread to the thread that first used
+        /// Windows Forms.
         /// </summary>
         public void Start(params string[] args)
         {
@@ -74,6 +75,9 @@ namespace EwEnvironmentArchiver.Tests
                 finally { ended.Set(); }
             });
             WaitFor(() => Dlg != null && Dlg.IsHandleCreated && Dlg.Tag?.ToString() == "Environment Archiver");
+            var painted = new ManualResetEventSlim();
+            On(() => { Dlg.btnOk.Paint += (sender, e) => painted.Set(); Dlg.btnOk.Invalidate(); });
+            Assert.True(painted.Wait(TimeSpan.FromSeconds(30)));
         }
 
         /// <summary>What ended Program.Main by escaping it, if anything did.</summary>
