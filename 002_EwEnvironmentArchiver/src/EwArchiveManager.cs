@@ -563,7 +563,8 @@ namespace EwEnvironmentArchiver
                 MessageBox.Show(Resources.StrMsgUserCannotArchiveEnvironment, Program.getStrAppName(), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             // On any failure the error code and the API's last archive error are added to the
-            // report text ahead of the archive name.
+            // report text ahead of the archive name. Each run starts its report text afresh.
+            mStrError = "";
             if (eResult != FenvoLin.EwErrorCode.EW_NO_ERROR)
             {
                 mStrError += eResult.ToString() + ": \n";

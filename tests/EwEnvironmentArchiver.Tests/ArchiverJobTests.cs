@@ -90,6 +90,15 @@ namespace EwEnvironmentArchiver.Tests
             Assert.Contains("_ArchiveModeAllProjects.tewzip", report);
             Assert.InRange(options.getValue_LastArchiveDate(), DateTime.Now.AddMinutes(-2), DateTime.Now);
             Assert.Equal("1", ArchiverUi.StoredValue("OptionSelected"));
+
+            // A second archive in the same session reports its own archive alone.
+            ui.On(() => ui.Control<RadioButton>("radioButtonAllObjects").Checked = true);
+            ui.Click("btnOk");
+            ArchiverUi.AnswerMessageBox(DialogResult.Yes);
+            ui.WaitForArchiveEnd(Resources.StrStepArchiveComplete);
+            report = File.ReadAllText(Directory.GetFiles(folder, "report_*.log").Max());
+            Assert.Contains("_ArchiveModeAllObjects.tewzip", report);
+            Assert.DoesNotContain("_ArchiveModeAllProjects", report);
         }
 
         [Fact]
