@@ -62,8 +62,9 @@ namespace EwEnvironmentArchiver {
         // The slashes are quoted so they stay a literal '/' whatever date separator the current
         // culture uses. ParseExact in getValue_LastArchiveDate reads with the invariant culture
         // and needs exactly this shape. The time is local with no zone, and H leaves the hour
-        // unpadded, so 9:05:03 is written as "9:05:03", not "09:05:03".
-        string strValue = global::System.DateTime.Now.ToString(@"dd'/'MM'/'yyyy H:mm:ss");
+        // unpadded, so 9:05:03 is written as "9:05:03", not "09:05:03". The invariant culture
+        // also keeps the ':' and the Gregorian year whatever culture the user runs.
+        string strValue = global::System.DateTime.Now.ToString(@"dd'/'MM'/'yyyy H:mm:ss", global::System.Globalization.CultureInfo.InvariantCulture);
         setValueHKCUandHKLM(mStrRegistryKey, mStrValue_LastArchiveDate, strValue);
     }
 

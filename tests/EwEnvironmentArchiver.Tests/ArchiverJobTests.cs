@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -75,6 +76,8 @@ namespace EwEnvironmentArchiver.Tests
         public void A2_OkArchivesWithTheStoredLoginWritesTheReportAndStampsTheDate()
         {
             StoreUserAndFolder();
+            // A culture whose time separator is not ':'.
+            ui.Culture = new CultureInfo("fi-FI");
             ui.Start();
 
             ui.Click("btnOk");

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -51,6 +52,9 @@ namespace EwEnvironmentArchiver.Tests
         /// <summary>An empty output folder of the test's own, removed afterwards.</summary>
         public readonly string Folder = Path.Combine(Path.GetTempPath(), "archiver-tests-" + Guid.NewGuid().ToString("N"));
 
+        /// <summary>The culture the user runs the archiver under.</summary>
+        public CultureInfo Culture = CultureInfo.CurrentCulture;
+
         public static string StoredValue(string name) => (string)Registry.CurrentUser.OpenSubKey(Key).GetValue(name);
 
         public static T Field<T>(object owner, string name) =>
@@ -70,6 +74,7 @@ namespace EwEnvironmentArchiver.Tests
             started = true;
             work.Add(() =>
             {
+                Thread.CurrentThread.CurrentCulture = Culture;
                 try { typeof(Program).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { args }); }
                 catch (TargetInvocationException e) { Failure = e.InnerException; }
                 finally { ended.Set(); }
