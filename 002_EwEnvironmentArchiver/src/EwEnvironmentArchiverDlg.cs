@@ -279,7 +279,7 @@ namespace EwEnvironmentArchiver
             // location.
             if (!File.Exists(strFile)) strFile = "";
             OpenFileDialog openFileDialog1 = new OpenFileDialog();
-            openFileDialog1.InitialDirectory = Path.GetDirectoryName(strFile);
+            openFileDialog1.InitialDirectory = strFile == "" ? "" : Path.GetDirectoryName(strFile);
             openFileDialog1.Filter = "exe files (*.exe)|*.exe";
             openFileDialog1.FilterIndex = 1;
             openFileDialog1.RestoreDirectory = true;

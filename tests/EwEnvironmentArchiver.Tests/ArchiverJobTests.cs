@@ -188,6 +188,12 @@ namespace EwEnvironmentArchiver.Tests
             ArchiverUi.AcceptCommonDialog();
 
             Assert.EndsWith("FenvoLin.Host.exe", ArchiverUi.StoredValue("ExeFilePath"));
+
+            // With no application path the picker opens all the same.
+            ui.On(() => ui.Control<TextBox>("textBoxExeFileName").Text = "");
+            ui.Handle("buttonAppSelect_Click");
+            Form picker = ArchiverUi.WaitForForm(f => f.CancelButton != null && f.GetType().Name != "MessageBoxForm");
+            picker.Invoke(new Action(() => ((Button)picker.CancelButton).PerformClick()));
         }
 
         [Fact]
