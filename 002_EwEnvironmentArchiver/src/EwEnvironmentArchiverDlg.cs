@@ -79,10 +79,10 @@ namespace EwEnvironmentArchiver
         public void setApplicationStatus(string strProgressText, Color textColor)
         {
             labelApplicationStatus.Text = strProgressText;
+            labelApplicationStatus.ForeColor = textColor;
             // Refresh repaints at once, so the text appears even while the UI thread is busy with
             // work that does not pump messages.
             labelApplicationStatus.Refresh();
-            labelApplicationStatus.ForeColor = textColor;
         }
 
         /// <summary>
@@ -102,8 +102,8 @@ namespace EwEnvironmentArchiver
         public void setProgress(string strProgressText, bool bSnake = false, Color textColor = default)
         {
             labelProgress.Text = strProgressText;
-            labelProgress.Refresh();
             labelProgress.ForeColor = textColor;
+            labelProgress.Refresh();
             // Marquee shows ongoing work of unknown length; Blocks is the idle or finished state.
             EwProgressBar.Style = bSnake
                 ? ProgressBarStyle.Marquee
