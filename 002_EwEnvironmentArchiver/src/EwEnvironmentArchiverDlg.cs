@@ -378,6 +378,7 @@ namespace EwEnvironmentArchiver
             EwUserLoginDlg ewLoginDlg = new EwUserLoginDlg(mEwArchiveManager);
             // Modal to this form, and shares this dialog's archive manager.
             ewLoginDlg.ShowDialog(this);
+            ewLoginDlg.Dispose();
         }
 
         /// <summary>
