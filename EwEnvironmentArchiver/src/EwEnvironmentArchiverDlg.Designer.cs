@@ -441,7 +441,7 @@ namespace EwEnvironmentArchiver
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Tag = "Environment Archiver";
             this.Text = "Environment Archiver";
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.EwEnvironmentArchiverDlg_Load);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.EwEnvironmentArchiverDlg_KeyDown);
             this.panelButtons.ResumeLayout(false);
             this.groupBoxAppToRun.ResumeLayout(false);

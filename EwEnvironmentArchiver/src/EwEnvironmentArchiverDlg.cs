@@ -138,7 +138,7 @@ namespace EwEnvironmentArchiver
         /// <summary>
         /// This method will be called before diaolog will be displayed. Used to set initial options.
         /// </summary>
-        private void Form1_Load(object sender, EventArgs e)
+        private void EwEnvironmentArchiverDlg_Load(object sender, EventArgs e)
         {
             // Clears the placeholder texts that InitializeControlStrings put into the progress and
             // status labels.
