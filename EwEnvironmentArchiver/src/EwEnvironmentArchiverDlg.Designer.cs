@@ -371,7 +371,7 @@ namespace EwEnvironmentArchiver
             this.checkBoxExcludeProjects.TabIndex = 0;
             this.checkBoxExcludeProjects.Text = "StrCheckExcludeProject";
             this.checkBoxExcludeProjects.UseVisualStyleBackColor = true;
-            this.checkBoxExcludeProjects.CheckedChanged += new System.EventHandler(this.checkBoxExcludeProject);
+            this.checkBoxExcludeProjects.CheckedChanged += new System.EventHandler(this.checkBoxExcludeProjects_CheckedChanged);
             // 
             // radioButtonModifiedSince
             // 

@@ -162,8 +162,8 @@ namespace EwEnvironmentArchiver
             // straight back to the registry.
             checkBoxCloseAfterArchive.Checked = mEwArchiveManager.mEwRegistryOptions.getValue_CloseExeAfter();
             checkBoxOpenLogAfter.Checked = mEwArchiveManager.mEwRegistryOptions.getValue_OpenLogAfter();
-            // Setting Checked raises checkBoxExcludeProject. That stores the value again and
-            // disables radioButtonAllProject when it is true.
+            // Setting Checked raises checkBoxExcludeProjects_CheckedChanged. That stores the value
+            // again and disables radioButtonAllProject when it is true.
             checkBoxExcludeProjects.Checked = mEwArchiveManager.mEwRegistryOptions.getValue_OptionExcludeProject();
             EwInteropFactoryX interopFactory = new EwInteropFactoryX();
             textBoxExeFileName.Text = EwUtilsRegistry.findExeFromApi();
@@ -361,7 +361,7 @@ namespace EwEnvironmentArchiver
         /// Option: Exclude projects from archive. Projects included by default.
         /// </summary>
         
-        private void checkBoxExcludeProject(object sender, EventArgs e)
+        private void checkBoxExcludeProjects_CheckedChanged(object sender, EventArgs e)
         {
             mEwArchiveManager.mEwRegistryOptions.setValue_OptionExcludeProject(checkBoxExcludeProjects.Checked);
             // The reverse coupling: while projects are excluded, All projects cannot be chosen. It
