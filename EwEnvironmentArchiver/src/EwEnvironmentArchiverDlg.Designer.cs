@@ -288,7 +288,7 @@ namespace EwEnvironmentArchiver
             this.checkBoxOpenLogAfter.Text = "StrCheckOpenLog";
             this.toolTipDlg.SetToolTip(this.checkBoxOpenLogAfter, "StrCheckOpenLogToolTip");
             this.checkBoxOpenLogAfter.UseVisualStyleBackColor = true;
-            this.checkBoxOpenLogAfter.CheckedChanged += new System.EventHandler(this.checkBoxOpenLogFile_CheckedChanged);
+            this.checkBoxOpenLogAfter.CheckedChanged += new System.EventHandler(this.checkBoxOpenLogAfter_CheckedChanged);
             // 
             // buttonOpenOutputFolder
             // 

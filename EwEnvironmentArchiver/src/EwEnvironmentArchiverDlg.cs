@@ -352,7 +352,7 @@ namespace EwEnvironmentArchiver
         /// Option: When a ZIP file is created, Log file is opened. Checked by default and recommended, otherwise user feedback is hidden.
         /// </summary>
         
-        private void checkBoxOpenLogFile_CheckedChanged(object sender, EventArgs e)
+        private void checkBoxOpenLogAfter_CheckedChanged(object sender, EventArgs e)
         {
             mEwArchiveManager.mEwRegistryOptions.setValue_OpenLogAfter(checkBoxOpenLogAfter.Checked);
         }
