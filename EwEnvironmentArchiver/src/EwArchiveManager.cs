@@ -268,9 +268,8 @@ namespace EwEnvironmentArchiver
                     // so the code below can reconnect.
                     if (!string.IsNullOrEmpty(ewApplicationX.getName())) return FenvoLin.EwErrorCode.EW_NO_ERROR;       // test if already initialised                                        
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
-                    string str = e.Message;
                 }
             }
 
@@ -345,8 +344,7 @@ namespace EwEnvironmentArchiver
                 try
                 {
                     // look for an application that might be already initialized
-                    Object obj = Marshal.GetActiveObject("FenvoLin.EwInteropFactoryX");
-                    ewInteropFactoryX = (FenvoLin.EwInteropFactoryX)obj;
+                    ewInteropFactoryX = (FenvoLin.EwInteropFactoryX)Marshal.GetActiveObject("FenvoLin.EwInteropFactoryX");
                     if (ewInteropFactoryX != null)
                     {
                         ewApplicationX = ewInteropFactoryX.getEwApplication(appCode, out eResult);
@@ -542,9 +540,8 @@ namespace EwEnvironmentArchiver
                 eResult = ewArchiveEnvironmentX.archive();
                 bExecuted = true;
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                string strMsg = e.Message;
                 MessageBox.Show(Resources.StrMsgApplicationNotResponding, Program.getStrAppName(), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             bool bArchiveComplete = true;
@@ -614,9 +611,8 @@ namespace EwEnvironmentArchiver
                 file.WriteLine(strReportTxt);
                 file.Close();
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                string s = e.ToString();
                 MessageBox.Show(Resources.StrMsgCannotSaveReport, Program.getStrAppName(), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             if (mEwRegistryOptions.getValue_OpenLogAfter() && System.IO.File.Exists(strFilePath))
