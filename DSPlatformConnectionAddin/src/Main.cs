@@ -35,7 +35,7 @@ namespace DSPlatformConnectionAddin
         /// fixed as long as the Guid attribute is unchanged.
         /// </summary>
         public static readonly int AddinId = BitConverter.ToInt32(typeof(Main).GUID.ToByteArray(), 0);
-        private static ulong? mainWIndowHandle = null;
+        private static ulong? mainWindowHandle = null;
         private GrpcConnectionApi grpcConnectionApi;
 
         private const string SwCefProductKey = "Electrical";
@@ -81,7 +81,7 @@ namespace DSPlatformConnectionAddin
             var esx3DInteropFactory = iInteropFactory as ESX3DInteropFactoryX;
             // Only one of the three casts matches the factory the host passes in; the chain takes
             // the window handle from whichever one is not null, and leaves null if none match.
-            mainWIndowHandle = ewInteropFactory?.getFenvoLin(out _)?.getApplicationWindow(out _)
+            mainWindowHandle = ewInteropFactory?.getFenvoLin(out _)?.getApplicationWindow(out _)
                                ?? esx3DInteropFactory?.getFenvoLin(out _)?.getApplicationWindow(out _)
                                ?? esxInteropFactory?.getFenvoLin(out _)?.getApplicationWindow(out _);
 
@@ -134,11 +134,11 @@ namespace DSPlatformConnectionAddin
         public static NativeWindow GetAppMainWindow()
         {
             NativeWindow windowWin = null;
-            if (mainWIndowHandle != null)
+            if (mainWindowHandle != null)
             {
                 windowWin = new NativeWindow();
                 // The stored handle is a ulong, so it is cast to long before building the IntPtr.
-                windowWin.AssignHandle(new IntPtr((long)mainWIndowHandle.Value));
+                windowWin.AssignHandle(new IntPtr((long)mainWindowHandle.Value));
             }
             return windowWin;
         }
