@@ -48,8 +48,7 @@ namespace DSPlatformConnectionAddin.Utils
 
         public static void Revoke()
         {
-            IOleMessageFilter dummy;
-            CoRegisterMessageFilter(oldFilter, out dummy);
+            CoRegisterMessageFilter(oldFilter, out _);
         }
 
         #endregion Public Methods and Operators
