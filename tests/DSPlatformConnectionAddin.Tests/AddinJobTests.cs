@@ -22,7 +22,7 @@ namespace DSPlatformConnectionAddin.Tests
     public class AddinJobTests
     {
         [Fact]
-        public void P1_ConnectSignsInWithTheEnvironmentAndSetsUpTheAddin()
+        public void ConnectSignsInWithTheEnvironmentAndSetsUpTheAddin()
         {
             using (var session = new AddinSession().SignedInByEnvironment())
             {
@@ -41,7 +41,7 @@ namespace DSPlatformConnectionAddin.Tests
         }
 
         [Fact]
-        public void P2_DisconnectStopsTheGrpcServerAndReleasesTheManager()
+        public void DisconnectStopsTheGrpcServerAndReleasesTheManager()
         {
             using (var session = new AddinSession().SignedInByEnvironment())
             {
@@ -61,7 +61,7 @@ namespace DSPlatformConnectionAddin.Tests
         }
 
         [Fact]
-        public void P3_PassportClientComesFromTheEnvironmentIsCachedAndKeptAlive()
+        public void PassportClientComesFromTheEnvironmentIsCachedAndKeptAlive()
         {
             using (var session = new AddinSession())
             {
@@ -78,7 +78,7 @@ namespace DSPlatformConnectionAddin.Tests
         }
 
         [Fact]
-        public void P4_PortalClientReusesTheMainClientOnThePublicCloudForTheSameTenant()
+        public void PortalClientReusesTheMainClientOnThePublicCloudForTheSameTenant()
         {
             using (var session = new AddinSession("R1234", AddinSession.PublicCloudPassportHost, delegated: true).SignedInByEnvironment())
             {
@@ -91,7 +91,7 @@ namespace DSPlatformConnectionAddin.Tests
         }
 
         [Fact]
-        public void P5_ConnectionTypeAndPortalUrlFollowTheConnection()
+        public void ConnectionTypeAndPortalUrlFollowTheConnection()
         {
             using (var session = new AddinSession().SignedInByEnvironment())
             {
@@ -107,7 +107,7 @@ namespace DSPlatformConnectionAddin.Tests
         }
 
         [Fact]
-        public void P6_HostReadsTheConnectionTypeOverGrpc()
+        public void HostReadsTheConnectionTypeOverGrpc()
         {
             using (var session = new AddinSession().SignedInByEnvironment())
             {
@@ -118,7 +118,7 @@ namespace DSPlatformConnectionAddin.Tests
         }
 
         [Fact]
-        public void P7_OfflineModeReturnsNoClientsAndBackOnlineRechecksTheTicket()
+        public void OfflineModeReturnsNoClientsAndBackOnlineRechecksTheTicket()
         {
             using (var session = new AddinSession().SignedInByEnvironment())
             {
@@ -141,7 +141,7 @@ namespace DSPlatformConnectionAddin.Tests
         }
 
         [Fact]
-        public void P8_ARejectedTicketResetsTheClientAndReconnects()
+        public void ARejectedTicketResetsTheClientAndReconnects()
         {
             using (var session = new AddinSession())
             {
@@ -177,7 +177,7 @@ namespace DSPlatformConnectionAddin.Tests
         }
 
         [Fact]
-        public void P9_WarningsAndErrorsAreShownToTheUser()
+        public void WarningsAndErrorsAreShownToTheUser()
         {
             using (var session = new AddinSession())
             {

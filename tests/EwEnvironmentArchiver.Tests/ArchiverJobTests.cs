@@ -40,7 +40,7 @@ namespace EwEnvironmentArchiver.Tests
         }
 
         [Fact]
-        public void A1_DialogOpensWithTextsStoredOptionsTitleAndIcon()
+        public void DialogOpensWithTextsStoredOptionsTitleAndIcon()
         {
             options.setValue_OptionSelected(EwArchiveMode.kArchiveModeAllObjects);
             options.setValue_ArchivePath(folder);
@@ -65,7 +65,7 @@ namespace EwEnvironmentArchiver.Tests
         }
 
         [Fact]
-        public void A1_WithNoStoredFolderTheOutputFolderIsMyDocuments()
+        public void WithNoStoredFolderTheOutputFolderIsMyDocuments()
         {
             ui.Start();
 
@@ -73,7 +73,7 @@ namespace EwEnvironmentArchiver.Tests
         }
 
         [Fact]
-        public void A2_OkArchivesWithTheStoredLoginWritesTheReportAndStampsTheDate()
+        public void OkArchivesWithTheStoredLoginWritesTheReportAndStampsTheDate()
         {
             StoreUserAndFolder();
             // A culture whose time separator is not ':'.
@@ -105,7 +105,7 @@ namespace EwEnvironmentArchiver.Tests
         }
 
         [Fact]
-        public void A3_RunWithLastOptionArchivesWithoutQuestionAndExits()
+        public void RunWithLastOptionArchivesWithoutQuestionAndExits()
         {
             StoreUserAndFolder();
             options.setValue_OptionSelected(EwArchiveMode.kArchiveModeAllProjects);
@@ -119,7 +119,7 @@ namespace EwEnvironmentArchiver.Tests
         }
 
         [Fact]
-        public void A4_OptionsPersistAtOnceAndExcludeProjectsAndAllProjectsExcludeEachOther()
+        public void OptionsPersistAtOnceAndExcludeProjectsAndAllProjectsExcludeEachOther()
         {
             ui.Start();
             var allProjects = ui.Control<RadioButton>("radioButtonAllProject");
@@ -142,7 +142,7 @@ namespace EwEnvironmentArchiver.Tests
         }
 
         [Fact]
-        public void A5_UserLoginStoresTheUserAndPasswordEncrypted()
+        public void UserLoginStoresTheUserAndPasswordEncrypted()
         {
             ui.Start();
 
@@ -165,7 +165,7 @@ namespace EwEnvironmentArchiver.Tests
         }
 
         [Fact]
-        public void A6_RunStartsTheApplicationAndConnectsToIt()
+        public void RunStartsTheApplicationAndConnectsToIt()
         {
             StoreUserAndFolder();
             ui.Start();
@@ -180,7 +180,7 @@ namespace EwEnvironmentArchiver.Tests
         }
 
         [Fact]
-        public void A7_ChoosingTheApplicationStoresItsPath()
+        public void ChoosingTheApplicationStoresItsPath()
         {
             ui.Start();
 
@@ -197,7 +197,7 @@ namespace EwEnvironmentArchiver.Tests
         }
 
         [Fact]
-        public void A8_ChoosingTheOutputFolderStoresIt()
+        public void ChoosingTheOutputFolderStoresIt()
         {
             ui.Start();
             ui.On(() => ui.Control<TextBox>("textBoxOutputFolder").Text = folder);
@@ -209,7 +209,7 @@ namespace EwEnvironmentArchiver.Tests
         }
 
         [Fact]
-        public void A9_OpenFolderAsksTheShellToShowTheOutputFolder()
+        public void OpenFolderAsksTheShellToShowTheOutputFolder()
         {
             // The repository's stand-in for the shell's folder viewer, first on PATH as in the README start.
             string shell = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(new Uri(typeof(ArchiverJobTests).Assembly.CodeBase).LocalPath), "../../../../stubs/bin"));
@@ -232,7 +232,7 @@ namespace EwEnvironmentArchiver.Tests
         }
 
         [Fact]
-        public void A10_HelpRunsTheContextHelpCommandInTheApplication()
+        public void HelpRunsTheContextHelpCommandInTheApplication()
         {
             StoreUserAndFolder();
             var output = new StringWriter();
@@ -253,7 +253,7 @@ namespace EwEnvironmentArchiver.Tests
         }
 
         [Fact]
-        public void A11_CancelEndsTheProgram()
+        public void CancelEndsTheProgram()
         {
             ui.Start();
 
