@@ -192,8 +192,7 @@ namespace DSPlatformConnectionAddin.Controllers
 
             // Passing true makes a failed check reset the public cloud client rather than the main
             // one.
-            var response2 = ConnectByAskingUserLoginAndPassword(accountProdCompassUrl, accountProdTenant, true);
-            prodCloudPassportApiClient = response2.Item1;
+            prodCloudPassportApiClient = ConnectByAskingUserLoginAndPassword(accountProdCompassUrl, accountProdTenant, true).Item1;
             if (prodCloudPassportApiClient == null)
             {
                 AddinContainer.Get<Logger>().Info("PassportApiClient is null in the return of ConnectByAskingUserLoginAndPassword. Could be because of user canceling the login dialog.");
