@@ -70,8 +70,7 @@ namespace EwEnvironmentArchiver {
 
     public string getValue_ArchivePath()
     {
-        string strValue = EwCsUtility.EwUtilsRegistry.getValueHKCU_HKLM(mStrRegistryKey, mStrRegistryKeyOld, mStrValue_ArchivePath);
-        return strValue;
+        return EwCsUtility.EwUtilsRegistry.getValueHKCU_HKLM(mStrRegistryKey, mStrRegistryKeyOld, mStrValue_ArchivePath);
     }
 
     public void setValue_ArchivePath(string strArchivePath)
@@ -88,8 +87,7 @@ namespace EwEnvironmentArchiver {
     {
         // Only the exact text "1" means true. A missing value or anything else gives false, so
         // closing after the run defaults to off.
-        bool bValue = (EwCsUtility.EwUtilsRegistry.getValueHKCU_HKLM(mStrRegistryKey, mStrRegistryKeyOld, mStrValue_CloseExeAfter) == "1");
-        return bValue;
+        return EwCsUtility.EwUtilsRegistry.getValueHKCU_HKLM(mStrRegistryKey, mStrRegistryKeyOld, mStrValue_CloseExeAfter) == "1";
     }
 
     public void setValue_CloseExeAfter(bool bCloseExeAfter)
@@ -101,8 +99,7 @@ namespace EwEnvironmentArchiver {
     {
         // Anything other than "0", including a missing value, gives true, so opening the log
         // defaults to on. This default is the opposite of getValue_CloseExeAfter.
-        bool bValue = (EwCsUtility.EwUtilsRegistry.getValueHKCU_HKLM(mStrRegistryKey, mStrRegistryKeyOld, mStrValue_OpenLogAfter) != "0");
-        return bValue;
+        return EwCsUtility.EwUtilsRegistry.getValueHKCU_HKLM(mStrRegistryKey, mStrRegistryKeyOld, mStrValue_OpenLogAfter) != "0";
     }
 
     public void setValue_OpenLogAfter(bool bOpenLogAfter)
@@ -146,8 +143,7 @@ namespace EwEnvironmentArchiver {
         string strValue = EwCsUtility.EwUtilsRegistry.getValueHKCU_HKLM(mStrRegistryKey, mStrRegistryKeyOld, mStrValue_ExcludeProject);
         // bool.Parse accepts "True" or "False" in any letter case and with surrounding white
         // space. Other text throws FormatException. A missing value gives false.
-        bool bValue = !string.IsNullOrEmpty(strValue) && bool.Parse(strValue);
-        return bValue;
+        return !string.IsNullOrEmpty(strValue) && bool.Parse(strValue);
     }
 
         public string getValue_UserLogin()
