@@ -141,9 +141,7 @@ namespace EwEnvironmentArchiver
 
         private void backgroundWorker_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {            
-            System.ComponentModel.BackgroundWorker backgroundWorker = sender as System.ComponentModel.BackgroundWorker;
-
-            archiveEnvInThread(backgroundWorker);
+            archiveEnvInThread(sender as System.ComponentModel.BackgroundWorker);
         }
 
         private void backgroundWorker_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
